@@ -1,0 +1,14 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Has no members yet, so adding it to an object changes nothing.
+/// </summary>
+public class RestartLevel : MonoBehaviour {
+
+	
+
+
+
+
+}

@@ -20,9 +20,8 @@ public class NitrousPurchase : MonoBehaviour
 
     public void OnButtonClick()
     {
-        // Strictly greater, so a balance exactly equal to the cost cannot buy; each purchase adds
-        // a tenth of the bar.
-        if (TotalCurrency.Static.totalCurrency > NitrousCost)
+        // A balance of at least the cost buys; each purchase adds a tenth of the bar.
+        if (TotalCurrency.Static.totalCurrency >= NitrousCost)
         {
             showProgress();
             TotalCurrency.Static.SubtractCurrency(NitrousCost);

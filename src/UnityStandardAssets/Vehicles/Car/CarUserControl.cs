@@ -332,7 +332,7 @@ namespace UnityStandardAssets.Vehicles.Car
             bool isGrounded=false;
             for(int i=0;i < 4; i++)
             {
-                if (!m_Car.m_WheelColliders[0].isGrounded)
+                if (!m_Car.m_WheelColliders[i].isGrounded)
                 {
                     isGrounded = true;
                     return;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Named only by the node callbacks in Enums.cs.
+/// </summary>
+public class SplineNode
+{
+}

@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Counts the level's coins and runs the level timer that CompleteLevelInTime starts.
+/// Holds the level's coin counts, which the coins keep, and runs the level timer that
+/// CompleteLevelInTime starts.
 /// </summary>
 public class Gamecontroller : MonoBehaviour
 {

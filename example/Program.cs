@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.PlayerLoop;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using UnityStandardAssets.Vehicles.Car;
 
 // The host's part: Unity would load the first scene and run its loop with the keyboard.

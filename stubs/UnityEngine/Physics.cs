@@ -86,7 +86,7 @@ namespace UnityEngine
 
         static IEnumerable<T> Live<T>() where T : Collider
         {
-            return SceneManager.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().Where(c => c.enabled);
+            return SceneManager.ActiveComponents<T>().Where(c => c.enabled);
         }
 
         // The nearest solid box the ray enters within maxDistance; a box holding the origin is not hit.
@@ -122,7 +122,7 @@ namespace UnityEngine
         {
             var touching = new HashSet<(Collider, Collider)>();
             WheelCollider[] wheels = Live<WheelCollider>().Where(w => w.isGrounded).ToArray();
-            foreach (Rigidbody body in SceneManager.objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null).ToList())
+            foreach (Rigidbody body in SceneManager.ActiveComponents<Rigidbody>().ToList())
             {
                 foreach (WheelCollider wheel in wheels.Where(w => w.attachedRigidbody == body))
                 {

@@ -2,6 +2,7 @@
 // a scene is the list of its objects, which the host builds when sceneLoaded is raised.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.SceneManagement
 {
@@ -18,6 +19,8 @@ namespace UnityEngine.SceneManagement
         public static event Action<Scene> sceneLoaded;
 
         public static Scene GetActiveScene() => active;
+
+        internal static IEnumerable<T> ActiveComponents<T>() => objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>();
 
         public static void LoadScene(string sceneName)
         {

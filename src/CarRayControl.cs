@@ -42,11 +42,8 @@ public class CarRayControl : MonoBehaviour
             {
                 FrontInAir = true;
               
-                // This return ends the whole frame, so the back ray, tilt and door timer are
-                // skipped whenever the front ray misses and there is no animator.
-                if (Playeranimator == null)
-                    return;
-                Playeranimator.SetBool("doorState", true);
+                if (Playeranimator != null)
+                    Playeranimator.SetBool("doorState", true);
                 lastOpenTime = Time.timeSinceLevelLoad;
             }
         
@@ -61,11 +58,8 @@ public class CarRayControl : MonoBehaviour
             {
                 BackInAir = true;
               
-                if (Playeranimator == null)
-                    return;
-                if (Playeranimator == null)
-                    return;
-                Playeranimator.SetBool("doorState", true);
+                if (Playeranimator != null)
+                    Playeranimator.SetBool("doorState", true);
                 lastOpenTime = Time.timeSinceLevelLoad;
             }
        
@@ -78,8 +72,7 @@ public class CarRayControl : MonoBehaviour
                 else if (TurnAxis < 0)
                     transform.RotateAround(BackRayTransfrom.position, BackRayTransfrom.right, InAirRotationSpeed * TurnAxis);
         }
-        // With both ends airborne, negative input rotates here and above, twice per frame.
-        if(BackInAir&&!carControl.wheelColliders[3].isGrounded&&TurnAxis<0)
+        else if(BackInAir&&!carControl.wheelColliders[3].isGrounded&&TurnAxis<0)
         {
           
             transform.RotateAround(BackRayTransfrom.position, BackRayTransfrom.right, InAirRotationSpeed * TurnAxis);

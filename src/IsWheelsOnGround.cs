@@ -42,6 +42,7 @@ public class IsWheelsOnGround : MonoBehaviour
             transform.parent.position = StartPoin.position;
             transform.parent.rotation = StartPoin.localRotation;
             isstartpointonce = false;
+            timeTicks = 0;
         }
     }
 }

@@ -114,6 +114,20 @@ public class JobTests : GameTest
         Assert.Equal(5, car.transform.eulerAngles.x, 2);
     }
 
+    [Theory]
+    [InlineData(43, 1)]
+    [InlineData(45, -1)]
+    public void WithoutAnAnimatorAnEndInTheAirStillTiltsTheCar(float x, float input)
+    {
+        GameObject car = Level(x);
+        car.GetComponent<CarRayControl>().Playeranimator = null;
+        EngineLoop.Frame();
+        car.GetComponent<CarUserControl>().currentState = PlayerStates.Idle;
+        Input.axes["Horizontal"] = input;
+        EngineLoop.Frame();
+        Assert.Equal((360 + 0.5f * input) % 360, car.transform.eulerAngles.x, 2);
+    }
+
     [Fact]
     public void OffTheGroundTheCarIsInTheAirWithoutSkidMarks()
     {

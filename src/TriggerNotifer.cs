@@ -15,10 +15,10 @@ public class TriggerNotifer : MonoBehaviour
 
     void OnTriggerEnter(Collider collider)
     {
-        foreach (GameObject Listners in TargetListners)
+        foreach (GameObject listener in TargetListners)
         {
             // Each listener gets the entering collider's tag as the message argument.
-            Listners.SendMessage(functionName, collider.tag);
+            listener.SendMessage(functionName, collider.tag);
         }
     }
 }

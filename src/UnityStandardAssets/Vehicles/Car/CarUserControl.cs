@@ -329,17 +329,17 @@ namespace UnityStandardAssets.Vehicles.Car
             }
 
 
-            bool isGrounded=false;
+            bool wheelInAir=false;
             for(int i=0;i < 4; i++)
             {
                 if (!m_Car.m_WheelColliders[i].isGrounded)
                 {
-                    isGrounded = true;
+                    wheelInAir = true;
                     return;
                 }
             }
 
-            if (!isGrounded && Vertical != 0)
+            if (!wheelInAir && Vertical != 0)
             {
                 // Acceleration ignores mass: half throttle gives 20 units/s² along the car's
                 // forward.

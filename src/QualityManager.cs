@@ -6,8 +6,7 @@ public class QualityManager : MonoBehaviour
    
     private void Awake()
     {
-       // Every entry must derive from Behaviour for this cast to succeed.
-       foreach(Behaviour effect in effects)
+       foreach(MonoBehaviour effect in effects)
         {
             effect.enabled = AceEvents.EffectsEnabled;
         }

@@ -28,8 +28,6 @@ public class coinControl : MonoBehaviour {
 		//Increase the total coin count
 		Gamecontroller.totalCoins++;
 		
-		transform.name = "Coin";
-		
 	}
 
 	void OnDisable () {
